@@ -15,3 +15,4 @@ using System.Runtime.InteropServices;
 [assembly: CLSCompliant(true)]
 [assembly: ComVisible(false)]
 [assembly: AssemblyVersion("1.0.2131.22631")]
+[assembly: InternalsVisibleTo("mpg_player.Tests")]
