@@ -60,14 +60,7 @@ namespace mpg_player
 			[DebuggerNonUserCode()]
 			set
 			{
-				if (_AxWindowsMediaPlayer1 != null)
-				{
-				}
-
 				_AxWindowsMediaPlayer1 = value;
-				if (_AxWindowsMediaPlayer1 != null)
-				{
-				}
 			}
 		}
 		private FolderBrowserDialog _FolderBrowserDialog1;
@@ -83,14 +76,7 @@ namespace mpg_player
 			[DebuggerNonUserCode()]
 			set
 			{
-				if (_FolderBrowserDialog1 != null)
-				{
-				}
-
 				_FolderBrowserDialog1 = value;
-				if (_FolderBrowserDialog1 != null)
-				{
-				}
 			}
 		}
 		private Label _Label1;
@@ -106,14 +92,7 @@ namespace mpg_player
 			[DebuggerNonUserCode()]
 			set
 			{
-				if (_Label1 != null)
-				{
-				}
-
 				_Label1 = value;
-				if (_Label1 != null)
-				{
-				}
 			}
 		}
 		private Button _Button1;
@@ -207,14 +186,7 @@ namespace mpg_player
 			[DebuggerNonUserCode()]
 			set
 			{
-				if (_GroupBox1 != null)
-				{
-				}
-
 				_GroupBox1 = value;
-				if (_GroupBox1 != null)
-				{
-				}
 			}
 		}
 		// メモ : 以下のプロシージャは Windows フォーム デザイナで必要とされます。
