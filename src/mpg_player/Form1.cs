@@ -282,8 +282,7 @@ namespace mpg_player
         void Form1_Load(object sender, System.EventArgs e)
 		{
 			// On Cancel the list stays empty and pathname stays null until Button1 is used.
-			var res = MessageBox.Show("ムービーファイルのフォルダを指定してください", "フォルダの指定", MessageBoxButtons.OKCancel);
-			if (res == DialogResult.OK)
+			if (MessageBox.Show("ムービーファイルのフォルダを指定してください", "フォルダの指定", MessageBoxButtons.OKCancel) == DialogResult.OK)
 				this.setup();
 		}
 
